@@ -42,6 +42,11 @@ namespace wBubblesWrap.Tests
             return form.Controls.OfType<PictureBox>().ToArray();
         }
 
+        private PictureBox MenuTile()
+        {
+            return Tiles().Single(b => (string) b.Tag == "menu");
+        }
+
         private PictureBox[] Bubbles()
         {
             return Tiles().Where(b => (string) b.Tag != "menu").ToArray();
@@ -59,7 +64,7 @@ namespace wBubblesWrap.Tests
             Assert.AreEqual(FormBorderStyle.None, form.FormBorderStyle);
             Assert.AreEqual(new Size(240, 320), form.ClientSize);
             Assert.AreEqual(30, Tiles().Length);
-            PictureBox menu = Tiles().Single(b => (string) b.Tag == "menu");
+            PictureBox menu = MenuTile();
             Assert.AreEqual(new Point(0, 0), menu.Location);
             List<Image> up = Field<List<Image>>("upImageList");
             Assert.IsFalse(up.Contains(menu.Image));
@@ -103,7 +108,7 @@ namespace wBubblesWrap.Tests
                 form.BeginInvoke((MethodInvoker) delegate { typeof(ContextMenu).GetMethod("Hide", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, null); });
             };
             form.Show();
-            Click(Tiles().Single(b => (string) b.Tag == "menu"));
+            Click(MenuTile());
             Assert.AreSame(form, shownOn);
             CollectionAssert.AreEqual(new[] { "Reset Bubbles", "-", "About", "Exit" }, menu.MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray());
         }
@@ -111,7 +116,7 @@ namespace wBubblesWrap.Tests
         [Test]
         public void ResetUnpopsEveryBubbleButTheMenuTile()
         {
-            PictureBox menu = Tiles().Single(b => (string) b.Tag == "menu");
+            PictureBox menu = MenuTile();
             Image menuImage = menu.Image;
             foreach (PictureBox b in Bubbles())
             {
