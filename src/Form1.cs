@@ -67,6 +67,7 @@ namespace wBubblesWrap
 	                Graphics g = Graphics.FromImage(imgDest);
 	                Rectangle destRect = new Rectangle(0,0,size.Width, size.Height);
 	                g.DrawImage(orig, destRect, 0, 0, orig.Width, orig.Height, GraphicsUnit.Pixel, imgAttr);
+	                g.Dispose();
 	                return imgDest;
 	        }
 
