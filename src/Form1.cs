@@ -6,7 +6,6 @@ using System.Media;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
-using wBubblesWrap;
 
 namespace wBubblesWrap
 {
