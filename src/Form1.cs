@@ -122,9 +122,8 @@ namespace wBubblesWrap
 	                        isMenu = false;
 	                    } else 
 	                    {                    
-	                        // Next(6) needs six images in each list, which is what each image list
-	                        // holds. Tiles share these bitmaps.
-	                        b.Image = upImageList[rnd.Next(6)];
+	                        // Tiles share these bitmaps.
+	                        b.Image = upImageList[rnd.Next(upImageList.Count)];
 	                        b.Click += new EventHandler(Bubble_Click);
 	                        // The tag is "row/column"; elsewhere only the value "menu" is checked.
 	                        b.Tag = j.ToString() + "/" + i.ToString();
@@ -158,7 +157,7 @@ namespace wBubblesWrap
 	                
 	                // Swapping the image and unhooking the handler keeps a popped bubble silent
 	                // until reset.
-	                b.Image = downImageList[rnd.Next(6)];            
+	                b.Image = downImageList[rnd.Next(downImageList.Count)];            
 	                b.Click -= Bubble_Click;
 	            }
 	            catch
@@ -186,7 +185,7 @@ namespace wBubblesWrap
 	                {
 	                    if (cs.Tag == null || cs.Tag.ToString() != "menu")
 	                    {   
-	                        cs.Image = upImageList[rnd.Next(6)];
+	                        cs.Image = upImageList[rnd.Next(upImageList.Count)];
 	                        // Removing first keeps exactly one handler per bubble; removing one
 	                        // not attached does nothing.
 	                        cs.Click -= Bubble_Click;
