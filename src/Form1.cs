@@ -180,16 +180,16 @@ namespace wBubblesWrap
 	        {
 	            foreach(Control c in this.Controls)
 	            {
-	                PictureBox cs = c as PictureBox;
-	                if (cs != null)
+	                PictureBox b = c as PictureBox;
+	                if (b != null)
 	                {
-	                    if (cs.Tag == null || cs.Tag.ToString() != "menu")
+	                    if (b.Tag == null || b.Tag.ToString() != "menu")
 	                    {   
-	                        cs.Image = upImageList[rnd.Next(upImageList.Count)];
+	                        b.Image = upImageList[rnd.Next(upImageList.Count)];
 	                        // Removing first keeps exactly one handler per bubble; removing one
 	                        // not attached does nothing.
-	                        cs.Click -= Bubble_Click;
-	                        cs.Click += new EventHandler(Bubble_Click);                
+	                        b.Click -= Bubble_Click;
+	                        b.Click += new EventHandler(Bubble_Click);                
 	                    } 
 	                }
 	            }
