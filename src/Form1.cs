@@ -103,7 +103,7 @@ namespace wBubblesWrap
 	                for (int j = 0; j <= j_max; j++)
 	                {
 	                    PictureBox b = new PictureBox();
-	                    int x = (int) ((i * width + startx));
+	                    int x = (int) (i * width + startx);
 	                    // Odd rows shift left by half a bubble (37 pixels) so rows interlock, and
 	                    // their first bubble starts partly past the left edge.
 	                    if (j % 2 != 0)
